@@ -1,3 +1,4 @@
+using Brivalin.Common.Core;
 using Brivalin.YG.Plugin.Crossing.RatePanel.ComControl;
 using Brivalin.YG.Plugin.Crossing.RatePanel.Model;
 using Galvefen.Model.YG;
@@ -18,7 +19,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
 
 
 
-            ratePanel = new CRatePanel();
+            ratePanel = SpringHelper.GetObject<CRatePanel>("CRatePanel");
 
             CRateEntityEx CRatePanelEntity = new CRateEntityEx();
             CRatePanelEntity.Ask = 1.3272M;

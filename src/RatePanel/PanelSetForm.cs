@@ -1,4 +1,3 @@
-using Galvefen.DAL.Interface;
 using Galvefen.Model.YG;
 using Galvefen.Foundation.Utils;
 using Brivalin.Common;
@@ -106,9 +105,8 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                 // up/down/top/bottom buttons is what gets saved.
                 model.Theorder = i.ToString();
                 model.TradingStyle = "F";
-                // "hh" is the 12-hour clock with no AM/PM marker, so morning and evening saves of
-                // the same hour give the same stamp.
-                model.Updatetime = DateTime.Now.ToString("yyyyMMddhhmmss");
+                // "HH" is the 24-hour clock, so morning and evening saves give different stamps.
+                model.Updatetime = DateTime.Now.ToString("yyyyMMddHHmmss");
                 i++;
                 list.Add(model);
             }

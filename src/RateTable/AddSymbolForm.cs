@@ -1,6 +1,6 @@
-using Ats.Foundation.Condition;
-using Ats.Foundation.Utils;
-using Ats.Model.YG;
+using Galvefen.Foundation.Condition;
+using Galvefen.Foundation.Utils;
+using Galvefen.Model.YG;
 using Brivalin.Common;
 using Brivalin.Common.YG.BaseData;
 using Brivalin.YG.Common.Model;
@@ -77,8 +77,8 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
                 ygSet.Symbol = (string)item;
                 ygSet.Theorder = i.ToString();
                 ygSet.TradingStyle = "F";
-                // "hh" is the 12-hour clock, so 1 PM and 1 AM give the same stamp.
-                ygSet.Updatetime = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+                // "HH" is the 24-hour clock, so 1 PM and 1 AM give different stamps.
+                ygSet.Updatetime = System.DateTime.Now.ToString("yyyyMMddHHmmss");
                 i++;
                 lstResult.Add(ygSet);
             }
@@ -201,15 +201,11 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
             }
         }
 
-        /// <summary>
-        /// When nothing is selected, idx is -1, the guard passes if the list is non-empty, and
-        /// RemoveAt(-1) is reached.
-        /// </summary>
         private void btnDown_Click(object sender, EventArgs e)
         {
             var select = this.lbSelect.SelectedValue as string;
             var idx = lbSelect.SelectedIndex;
-            if (idx + 1 < lbSelect.Items.Count)
+            if (idx >= 0 && idx + 1 < lbSelect.Items.Count)
             {
                 lbSelect.Items.RemoveAt(idx);
                 lbSelect.Items.Insert(idx + 1, select);

@@ -1,7 +1,7 @@
-using Ats.DAL.Interface.YG;
-using Ats.Foundation.Condition;
-using Ats.Foundation.Message;
-using Ats.Model.YG;
+using Galvefen.DAL.Interface.YG;
+using Galvefen.Foundation.Condition;
+using Galvefen.Foundation.Message;
+using Galvefen.Model.YG;
 using Brivalin.Common;
 using Brivalin.Common.YG.BaseData;
 using Brivalin.YG.Common.BrwaConfig;
@@ -93,7 +93,7 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
                 condition.TableName = "YgRatetableCcySet";
                 condition.AndCondition(new ConditionInfo("Account", account));
                 //调用DB的服务端，直接往DB里面，修改
-                AtsMsg<List<YgRatetableCcySet>> atsMsg = IYgRatetableCcySetDALServer.UpdateBatch(rateTale, condition);
+                GalvefenMsg<List<YgRatetableCcySet>> atsMsg = IYgRatetableCcySetDALServer.UpdateBatch(rateTale, condition);
                 if (WebServicesHelper.CheckResult(atsMsg.Header, true))
                 {
 

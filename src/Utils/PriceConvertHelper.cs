@@ -1,5 +1,5 @@
 using Brivalin.YG.Plugin.Crossing.RatePanel.Model;
-using Ats.Model.Pricing;
+using Galvefen.Model.Pricing;
 
 namespace Brivalin.YG.Plugin.Crossing.Utils
 {

@@ -1,8 +1,6 @@
 using Brivalin.Pingo.Utils.Public.Objects;
 using Brivalin.YG.Plugin.Crossing.RatePanel.Model;
-using Brivalin.YG.Plugin.Crossing.RatePanel.Service;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using System;
 using System.Collections.Generic;

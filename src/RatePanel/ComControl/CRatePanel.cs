@@ -71,6 +71,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         private void CRatePanel_Load(object sender, EventArgs e)
         {
             // The remembered inputs are restored before the price subscription starts.
+            getDataMemery();
             cRate1.setLimitAmount(MemoryLimitAmount);
             cRate1.setAmount(MemoryAmount);
             cRate1.setTern(MemoryTerm);
@@ -207,8 +208,11 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         {
             if (price != null)
             {
-                // Each price replaces the whole entity. Null prices are ignored.
-                cRate1.CRateEntity = PriceConvertHelper.convertToCRateEntityEx(price);
+                // Each price updates the tile's prices and keeps the rest of its entity. Null
+                // prices are ignored.
+                CRateEntityEx prices = PriceConvertHelper.convertToCRateEntityEx(price), entity = cRate1.CRateEntity;
+                entity.SpotAsk = prices.Ask; entity.SpotBid = prices.Bid; entity.H = prices.H; entity.L = prices.L;
+                entity.Open = prices.Open; entity.LastClose = prices.LastClose; entity.ForwardSpread = prices.ForwardSpread;
                 cRate1.Invalidate();
             }
         }

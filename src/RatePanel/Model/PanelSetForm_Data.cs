@@ -6,7 +6,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.Model
 {
     /// <summary>
     /// Builds a sample rate record for display; every price and currency is fixed and only the key,
-    /// time and symbol names come from the argument.
+    /// time, symbol names and tenor come from the argument.
     /// </summary>
     public class CRateDataSource
     {
@@ -16,9 +16,10 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.Model
             // The key concatenates account, trading style, short name and tenor with no separator,
             // so different splits of the same text produce the same key.
             RateEntityEx.Key = $"{symbol.Account}{symbol.TradingStyle}{symbol.Shortname}{symbol.Tenor}";
-            // "hh" is the 12-hour clock with no AM/PM marker.
-            RateEntityEx.Time = DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"); ;
+            // "HH" is the 24-hour clock.
+            RateEntityEx.Time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"); ;
             RateEntityEx.SymbolCode = symbol.Shortname;
+            RateEntityEx.Tern = symbol.Tenor;
             RateEntityEx.Ask = 1.3272M;
             RateEntityEx.Bid = 1.3283M;
             RateEntityEx.L = 1.3223M;
