@@ -5,7 +5,6 @@ using Brivalin.YG.Plugin.Crossing.RatePanel.ComControl;
 using Brivalin.YG.Plugin.Crossing.RatePanel.Model;
 using Brivalin.YG.Plugin.Crossing.Utils;
 using Galvefen.Model.Pricing;
-using Galvefen.Model.YG;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -17,18 +16,6 @@ namespace Tests
         private readonly ICRatePanelBLLService service = SpringHelper.GetObject<ICRatePanelBLLService>("ICRatePanelBLLService");
         private readonly ExtPriceService feed = SpringHelper.GetObject<ExtPriceService>("IExtPrice");
 
-        private CRatePanelGUI OpenScreen(params string[] entries)
-        {
-            service.updateBatchRatepanel(entries.Select((e, i) => new YgRatepanelCcySet
-            {
-                Account = User, Symbol = e.Split('-')[0], Tenor = e.Split('-')[1], Theorder = i.ToString(), TradingStyle = "F"
-            }).ToList(), User);
-            CRatePanelGUI screen = SpringHelper.GetObject<CRatePanelGUI>("CRatePanelGUI");
-            Show(screen);
-            WaitFor(() => Find<CRate>(screen).Count == entries.Length);
-            return screen;
-        }
-
         private void PublishUsdCnySpot()
         {
             feed.Publish("USD/CNY", "SPOT", new ExtOfrPrice { Spot_Buy_Prc = 6.8812M, Spot_Sell_Prc = 6.8830M, HGST_BUY_PRC = 6.9M, LWST_BUY_PRC = 6.8M });
@@ -38,7 +25,8 @@ namespace Tests
         [Fact]
         public void PriceReachesOnlyTheTileOfItsSymbolAndTenor()
         {
-            List<CRate> tiles = Find<CRate>(OpenScreen("USD/CNY-SPOT", "USD/CNY-1M", "EUR/USD-SPOT"));
+            SavePanel("USD/CNY-SPOT", "USD/CNY-1M", "EUR/USD-SPOT");
+            List<CRate> tiles = Find<CRate>(OpenPanel(3));
             PublishUsdCnySpot();
 
             CRateEntityEx priced = tiles[0].CRateEntity;
@@ -50,7 +38,8 @@ namespace Tests
         [Fact]
         public void RebuiltPanelLeavesNoSubscriptionOfItsOldTiles()
         {
-            CRatePanelGUI screen = OpenScreen("USD/CNY-SPOT");
+            SavePanel("USD/CNY-SPOT");
+            CRatePanelGUI screen = OpenPanel(1);
             CRate old = Find<CRate>(screen).Single();
             screen.Symbols = service.selectRatepanel(User);
             WaitFor(() => Find<CRate>(screen).Single() != old);

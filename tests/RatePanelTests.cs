@@ -21,25 +21,6 @@ namespace Tests
         private readonly ICRatePanelBLLService service = SpringHelper.GetObject<ICRatePanelBLLService>("ICRatePanelBLLService");
         private readonly IDataMemory memory = SpringHelper.GetObject<IDataMemory>("IDataMemory");
 
-        /// <summary>
-        /// Saves the user's panel, one "SYMBOL-TENOR" an entry.
-        /// </summary>
-        private void Save(params string[] entries)
-        {
-            service.updateBatchRatepanel(entries.Select((e, i) => new YgRatepanelCcySet
-            {
-                Account = User, Symbol = e.Split('-')[0], Tenor = e.Split('-')[1], Theorder = i.ToString(), TradingStyle = "F"
-            }).ToList(), User);
-        }
-
-        private static CRatePanelGUI OpenScreen(int tiles)
-        {
-            CRatePanelGUI screen = SpringHelper.GetObject<CRatePanelGUI>("CRatePanelGUI");
-            Show(screen);
-            WaitFor(() => Find<CRate>(screen).Count == tiles);
-            return screen;
-        }
-
         private static string[] Shown(Control screen)
         {
             return Find<CRate>(screen).Select(r => r.CRateEntity.SymbolEn + "-" + r.CRateEntity.Tern).ToArray();
@@ -48,15 +29,15 @@ namespace Tests
         [Fact]
         public void ScreenShowsOneTilePerSavedSymbol()
         {
-            Save("USD/CNY-SPOT", "EUR/USD-1M");
-            Assert.Equal(new[] { "USD/CNY-SPOT", "EUR/USD-1M" }, Shown(OpenScreen(2)));
+            SavePanel("USD/CNY-SPOT", "EUR/USD-1M");
+            Assert.Equal(new[] { "USD/CNY-SPOT", "EUR/USD-1M" }, Shown(OpenPanel(2)));
         }
 
         [Fact]
         public void ConfiguredSymbolsWinOverSavedRows()
         {
             BrwaConfigCache config = SpringHelper.GetObject<BrwaConfigCache>("IBrwaConfigCache");
-            Save("EUR/USD-3M");
+            SavePanel("EUR/USD-3M");
             try
             {
                 config.Put("C", new List<Symbol> { new Symbol { Shortname = "USD/JPY", IsBrwaConfig = true }, new Symbol { Shortname = "USD/CNY" } });
@@ -76,14 +57,14 @@ namespace Tests
         [Fact]
         public void StopTradingGreysEveryTileAndIsStoredForTheUser()
         {
-            Save("USD/CNY-SPOT", "EUR/USD-SPOT");
+            SavePanel("USD/CNY-SPOT", "EUR/USD-SPOT");
             memory.SetData("allowDeal", "True", "", User);
-            CRatePanelGUI screen = OpenScreen(2);
+            CRatePanelGUI screen = OpenPanel(2);
             Named<SimpleButton>(screen, "btnStop").PerformClick();
             Assert.All(Find<CRate>(screen), r => Assert.False(r.AllowDeal));
             Assert.Equal("False", memory.GetData("allowDeal", "", User));
 
-            CRatePanelGUI later = OpenScreen(2);
+            CRatePanelGUI later = OpenPanel(2);
             Assert.All(Find<CRate>(later), r => Assert.False(r.AllowDeal));
             Named<SimpleButton>(later, "btnAllow").PerformClick();
             Assert.All(Find<CRate>(later), r => Assert.True(r.AllowDeal));
@@ -93,8 +74,8 @@ namespace Tests
         [Fact]
         public void TileSwitchesDealCurrencyAndRaisesPriceClicksOnlyWhileTradingIsAllowed()
         {
-            Save("USD/CNY-SPOT");
-            CRate rate = Find<CRate>(OpenScreen(1)).Single();
+            SavePanel("USD/CNY-SPOT");
+            CRate rate = Find<CRate>(OpenPanel(1)).Single();
             List<string> clicks = new List<string>();
             rate.CRatePriceClick += (side, entity) => clicks.Add(side);
 
@@ -114,8 +95,8 @@ namespace Tests
         [Fact]
         public void PanelSettingsSaveTheOrderedListAndRebuildTheTiles()
         {
-            Save("EUR/USD-SPOT");
-            CRatePanelGUI screen = OpenScreen(1);
+            SavePanel("EUR/USD-SPOT");
+            CRatePanelGUI screen = OpenPanel(1);
             Named<SimpleButton>(screen, "btnPanelSet").PerformClick();
             PanelSetForm settings = OpenForm<PanelSetForm>();
             ListBoxControl symbols = Named<ListBoxControl>(settings, "lbSymbol"), terms = Named<ListBoxControl>(settings, "lbTern");
@@ -138,7 +119,7 @@ namespace Tests
             Assert.All(SpringHelper.GetObject<IYgRatepanelCcySetDALServer>("IYgRatepanelCcySetDALServer").Select(mine).Body,
                 r => Assert.InRange(r.Updatetime, before, System.DateTime.Now.ToString("yyyyMMddHHmmss")));
             Assert.Equal(new[] { "USD/JPY1M0", "USD/CNYSPOT1" }, service.selectRatepanel(User).Select(s => s.Shortname + s.Tenor + s.Order));
-            Assert.Equal(expected, Shown(OpenScreen(2)));
+            Assert.Equal(expected, Shown(OpenPanel(2)));
         }
 
         [Fact]
@@ -186,13 +167,13 @@ namespace Tests
         [Fact]
         public void TileInputsComeBackOnATileWithTheSameKey()
         {
-            Save("USD/JPY-SPOT");
-            CRate rate = Find<CRate>(OpenScreen(1)).Single();
+            SavePanel("USD/JPY-SPOT");
+            CRate rate = Find<CRate>(OpenPanel(1)).Single();
             ((ComboBoxEdit)Field(rate, "cbeAmount")).Text = "2000000";
             ((ComboBoxEdit)Field(rate, "cbeLimitAmount")).Text = "500000";
             ((ComboBoxEdit)Field(rate, "cbeTerm")).SelectedItem = "1M";
 
-            CRate later = Find<CRate>(OpenScreen(1)).Single();
+            CRate later = Find<CRate>(OpenPanel(1)).Single();
             Assert.Equal(new[] { "2000000", "500000", "1M" },
                 new[] { "cbeAmount", "cbeLimitAmount", "cbeTerm" }.Select(f => ((ComboBoxEdit)Field(later, f)).Text));
         }

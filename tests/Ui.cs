@@ -1,7 +1,10 @@
 using Brivalin.Common;
+using Brivalin.Common.Core;
+using Brivalin.YG.Plugin.Crossing.RatePanel;
 using Brivalin.YG.Plugin.Crossing.RatePanel.ComControl;
 using System;
 using System.Collections.Generic;
+using Galvefen.Model.YG;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -34,6 +37,25 @@ namespace Tests
         protected static string User
         {
             get { return LocalEnv.UserInfo.UserName; }
+        }
+
+        /// <summary>
+        /// Saves the user's rate panel, one "SYMBOL-TENOR" an entry.
+        /// </summary>
+        protected static void SavePanel(params string[] entries)
+        {
+            SpringHelper.GetObject<ICRatePanelBLLService>("ICRatePanelBLLService").updateBatchRatepanel(entries.Select((e, i) => new YgRatepanelCcySet
+            {
+                Account = User, Symbol = e.Split('-')[0], Tenor = e.Split('-')[1], Theorder = i.ToString(), TradingStyle = "F"
+            }).ToList(), User);
+        }
+
+        protected static CRatePanelGUI OpenPanel(int tiles)
+        {
+            CRatePanelGUI screen = SpringHelper.GetObject<CRatePanelGUI>("CRatePanelGUI");
+            Show(screen);
+            WaitFor(() => Find<CRate>(screen).Count == tiles);
+            return screen;
         }
 
         protected static Form Show(Control control)
