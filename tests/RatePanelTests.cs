@@ -78,18 +78,21 @@ namespace Tests
             CRate rate = Find<CRate>(OpenPanel(1)).Single();
             List<string> clicks = new List<string>();
             rate.CRatePriceClick += (side, entity) => clicks.Add(side);
+            rate.LimitClick += (side, price, amount) => clicks.Add("limit " + side);
+            Assert.All(new[] { "seAsk", "seBid", "cbeLimitAmount" }, f => Assert.True(rate.ClientRectangle.Contains(((Control)Field(rate, f)).Bounds)));
 
             ClickArea(rate, "btnDealCcy");
             Assert.Equal("CNY", Field(rate, "dealCcy"));
             ClickArea(rate, "btnDealCcy");
             Assert.Equal("USD", Field(rate, "dealCcy"));
 
-            ClickArea(rate, "askRe");
-            ClickArea(rate, "bidRe");
+            string[] areas = { "askRe", "bidRe", "limitAskRe", "limitBidRe" };
+            foreach (string area in areas)
+                ClickArea(rate, area);
             rate.AllowDeal = false;
-            ClickArea(rate, "askRe");
-            ClickArea(rate, "bidRe");
-            Assert.Equal(new[] { "A", "B" }, clicks);
+            foreach (string area in areas)
+                ClickArea(rate, area);
+            Assert.Equal(new[] { "A", "B", "limit B", "limit A" }, clicks);
         }
 
         [Fact]
@@ -119,7 +122,10 @@ namespace Tests
             Assert.All(SpringHelper.GetObject<IYgRatepanelCcySetDALServer>("IYgRatepanelCcySetDALServer").Select(mine).Body,
                 r => Assert.InRange(r.Updatetime, before, System.DateTime.Now.ToString("yyyyMMddHHmmss")));
             Assert.Equal(new[] { "USD/JPY1M0", "USD/CNYSPOT1" }, service.selectRatepanel(User).Select(s => s.Shortname + s.Tenor + s.Order));
-            Assert.Equal(expected, Shown(OpenPanel(2)));
+            ((ComboBoxEdit)Field(Find<CRate>(screen)[0], "cbeAmount")).Text = "3000000";
+            CRatePanelGUI later = OpenPanel(2);
+            Assert.Equal(expected, Shown(later));
+            Assert.Equal("3000000", ((ComboBoxEdit)Field(Find<CRate>(later)[0], "cbeAmount")).Text);
         }
 
         [Fact]

@@ -123,6 +123,7 @@ namespace Tests
         {
             rate.DrawToBitmap(new Bitmap(rate.Width, rate.Height), rate.ClientRectangle);
             RectangleF r = (RectangleF)Field(rate, area);
+            Assert.True(rate.ClientRectangle.Contains(Rectangle.Round(r)), area + " lies outside the tile");
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, (int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2), 0);
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rate, new object[] { click });
         }

@@ -131,7 +131,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                     List<Symbol> symbols = new List<Symbol>();
                     foreach (YgRatepanelCcySet model in list)
                     {
-                         symbols.Add(new Common.Model.Symbol() { Shortname = model.Symbol, Order = model.Theorder, Tenor = model.Tenor,IsBrwaConfig=true });
+                         symbols.Add(new Common.Model.Symbol() { Account = model.Account, TradingStyle = model.TradingStyle, Shortname = model.Symbol, Order = model.Theorder, Tenor = model.Tenor,IsBrwaConfig=true });
                     }
 
                     // Subscribers are invoked on the worker thread, not the UI thread, and only

@@ -14,7 +14,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         /// handlers call it directly.
         /// </summary>
         public IExtPrice IExtPrice { get; set; }
-        public int PositionHeight = 144;
+        public int PositionHeight = 203;
         public int PositionWidth = 320;
         List<Galvefen.Model.YG.YgTerm> terms = new List<Galvefen.Model.YG.YgTerm>();
         List<Galvefen.Model.YG.YgPair> pairs = new List<Galvefen.Model.YG.YgPair>();
@@ -162,7 +162,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
 
         public void initUI()
         {
-            // Uses PositionHeight and PositionWidth, which default to 144 by 320.
+            // Uses PositionHeight and PositionWidth, which default to 203 by 320.
             Height = PositionHeight;
             Width = PositionWidth;
         }
