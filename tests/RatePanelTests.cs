@@ -188,7 +188,7 @@ namespace Tests
         public void StylesSwitchTheTileColours()
         {
             CStyle.ChangedStyle("black");
-            Assert.Equal(new[] { Color.White, Color.White, Color.Black }, new[] { CStyle.LForeColor, CStyle.symbolForeColor1, CStyle.BackColor2 });
+            Assert.Equal(new[] { Color.White, Color.White, Color.Black, Color.FromArgb(0x33, 0x33, 0x33) }, new[] { CStyle.LForeColor, CStyle.symbolForeColor1, CStyle.BackColor2, CStyle.BackColor });
             CStyle.ChangedStyle("WHITE");
             Assert.Equal(new[] { Color.Black, Color.Black, Color.White }, new[] { CStyle.LForeColor, CStyle.symbolForeColor1, CStyle.BackColor2 });
         }

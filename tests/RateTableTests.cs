@@ -3,6 +3,9 @@ using Brivalin.YG.Common.BrwaConfig;
 using Brivalin.YG.Common.Model;
 using Brivalin.YG.Plugin.Crossing.RateTable;
 using DevExpress.XtraEditors;
+using Galvefen.DAL.Interface.YG;
+using Galvefen.Foundation.Condition;
+using Galvefen.Foundation.Message;
 using Galvefen.Model.YG;
 using System.Collections.Generic;
 using System.Linq;
@@ -70,6 +73,44 @@ namespace Tests
             Assert.All(service.selectRateTable(User), r => Assert.InRange(r.Updatetime, before, System.DateTime.Now.ToString("yyyyMMddHHmmss")));
             Named<SimpleButton>(form, "btnDoubleLeft").PerformClick();
             Assert.Empty(selected.Items);
+        }
+
+        private class FailingTable : IYgRatetableCcySetDALServer
+        {
+            public GalvefenMsg<List<YgRatetableCcySet>> Select(Condition condition)
+            {
+                return new GalvefenMsg<List<YgRatetableCcySet>> { Header = new MsgHeader() };
+            }
+
+            public GalvefenMsg<List<YgRatetableCcySet>> UpdateBatch(List<YgRatetableCcySet> rows, Condition condition)
+            {
+                return new GalvefenMsg<List<YgRatetableCcySet>> { Header = new MsgHeader { Message = "refused" } };
+            }
+        }
+
+        [Fact]
+        public void AddSymbolFormTellsTheUserWhenTheSaveFails()
+        {
+            Save("USD/JPY");
+            CRateTableGUI screen = OpenScreen(4);
+            CRateTableBLLService bll = (CRateTableBLLService)service;
+            IYgRatetableCcySetDALServer table = bll.IYgRatetableCcySetDALServer;
+            try
+            {
+                bll.IYgRatetableCcySetDALServer = new FailingTable();
+                Named<SimpleButton>(screen, "btnAddSymbol").PerformClick();
+                AddSymbolForm form = OpenForm<AddSymbolForm>();
+                Named<SimpleButton>(form, "btnDoubleRight").PerformClick();
+                Named<SimpleButton>(form, "btnSave").PerformClick();
+                Assert.Same(form, CloseMessage("保存失败"));
+                WaitFor(() => Named<SimpleButton>(form, "btnSave").Enabled);
+            }
+            finally
+            {
+                bll.IYgRatetableCcySetDALServer = table;
+            }
+            Assert.Equal(4, screen.Symbols.Count);
+            Assert.Equal("USD/JPY", service.selectRateTable(User).Single().Symbol);
         }
 
         [Fact]

@@ -111,6 +111,28 @@ namespace Tests
             return Application.OpenForms.OfType<T>().Single();
         }
 
+        /// <summary>
+        /// Waits for a message box with the caption, closes it and returns its owner.
+        /// </summary>
+        protected static Form CloseMessage(string caption)
+        {
+            Form box = null;
+            Form owner = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption);
+                if (box == null) return;
+                timer.Stop();
+                owner = box.Owner;
+                box.Close();
+            };
+            timer.Start();
+            WaitFor(() => box != null);
+            timer.Dispose();
+            return owner;
+        }
+
         protected static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);

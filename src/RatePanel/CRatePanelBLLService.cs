@@ -67,7 +67,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
         public void updateBatchRatepanel(List<Galvefen.Model.YG.YgRatepanelCcySet> data, string account)
         {
             // The update is limited to rows whose Account equals the given account. Any failure is
-            // only logged, and the method returns nothing either way.
+            // logged and thrown on to the caller.
             try
             {
                 Galvefen.Foundation.Condition.Condition con = new Galvefen.Foundation.Condition.Condition();
@@ -79,10 +79,13 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                 {
 
                 }
+                else
+                    throw new Exception("批量更新失败");
             }
             catch (Exception ex)
             {
                 LogHelper.Error(ex.Message);
+                throw;
             }
         }
 

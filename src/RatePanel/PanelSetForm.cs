@@ -123,9 +123,8 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
             {
                 try
                 {
-                    // getData reads lbSelect.Items from this worker thread rather than through
-                    // Invoke.
-                    List<YgRatepanelCcySet> list = getData();
+                    // getData reads lbSelect.Items on the UI thread through Invoke.
+                    List<YgRatepanelCcySet> list = (List<YgRatepanelCcySet>)this.Invoke(new Func<List<YgRatepanelCcySet>>(getData));
 
                     ICRatePanelBLLService.updateBatchRatepanel(list, LocalEnv.UserInfo.UserName);
                     List<Symbol> symbols = new List<Symbol>();
@@ -142,6 +141,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                 catch (Exception ex)
                 {
                     LogHelper.Error(ex.Message);
+                    this.Invoke(new Action(() => MessageBox.Show(this, ex.Message, "保存失败")));
                 }
                 finally
                 {

@@ -96,7 +96,7 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
            {
                try
                {
-                   var list = getData();
+                   var list = (List<YgRatetableCcySet>)this.Invoke(new Func<List<YgRatetableCcySet>>(getData));
                    //保存成功后，一定都保存到配置的数据里面去
                    ICRateTableBLLService.updateBatchRateTable(LocalEnv.UserInfo.UserName, list);
                    // Each saved pair is expanded over every tenor. For example, 3 pairs and 5
@@ -122,8 +122,9 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
                }
                catch (Exception ex)
                {
-                   // Only the message is logged, and the user is not told that the save failed.
+                   // The message is logged, and the user is told that the save failed.
                    LogHelper.Error(ex.Message);
+                   this.Invoke(new Action(() => MessageBox.Show(this, ex.Message, "保存失败")));
                }
                finally
                {

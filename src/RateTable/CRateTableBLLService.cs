@@ -82,8 +82,8 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
 
 
         /// <summary>
-        /// All rows for the account are replaced as one batch. A failed check or exception is only
-        /// logged, and the caller proceeds as if it saved.
+        /// All rows for the account are replaced as one batch. A failed check or exception is logged
+        /// and thrown on to the caller.
         /// </summary>
         public void updateBatchRateTable(string account, List<YgRatetableCcySet> rateTale)
         {
@@ -98,10 +98,13 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
                 {
 
                 }
+                else
+                    throw new Exception("批量更新失败");
             }
             catch (Exception ex)
             {
                 LogHelper.Error(ex.Message);
+                throw;
             }
         }
 

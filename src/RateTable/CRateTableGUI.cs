@@ -166,8 +166,8 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
                 }
                 catch (Exception ex)
                 {
-                    // Only the message is logged; the grid keeps whatever was bound last.
-                    LogHelper.Error(ex.Message);
+                    // The whole exception is logged; the grid keeps whatever was bound last.
+                    LogHelper.Error(ex);
                 }
                 finally
                 {

@@ -79,7 +79,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
                 case "black":
                     {
                         BackColor2 = Color.Black;
-                        BackColor = Color.FromName("#333333");
+                        BackColor = ColorTranslator.FromHtml("#333333");
                         LForeColor = Color.White;
                         HForeColor = Color.White;
                         symbolForeColor1 = Color.White;
