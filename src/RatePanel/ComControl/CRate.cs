@@ -1,7 +1,6 @@
 using Brivalin.Pingo.Utils.Public.Objects;
 using Brivalin.YG.Plugin.Crossing.RatePanel.Model;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -172,28 +171,28 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         private void initControl()
         {
             cbeTerm = new ComboBoxEdit();
-            ((RepositoryItemComboBox)cbeTerm.Properties).TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            ((RepositoryItemComboBox)cbeTerm.Properties).AutoHeight = false;
+            cbeTerm.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            cbeTerm.Properties.AutoHeight = false;
 
             cbeTerm.SelectedIndexChanged += cbeTerm_SelectedIndexChanged;
             this.Controls.Add(cbeTerm);
             deDate = new DateEdit();
-            ((RepositoryItemDateEdit)deDate.Properties).AutoHeight = false;
-            ((RepositoryItemDateEdit)deDate.Properties).TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            deDate.Properties.AutoHeight = false;
+            deDate.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             deDate.EditValueChanged += deDate_EditValueChanged;
             this.Controls.Add(deDate);
             cbeAmount = new ComboBoxEdit();
-            ((RepositoryItemComboBox)cbeAmount.Properties).AutoHeight = false;
+            cbeAmount.Properties.AutoHeight = false;
             cbeAmount.EditValueChanged += cbeAmount_EditValueChanged;
             this.Controls.Add(cbeAmount);
             cbeLimitAmount = new ComboBoxEdit();
-            ((RepositoryItemComboBox)cbeLimitAmount.Properties).AutoHeight = false;
+            cbeLimitAmount.Properties.AutoHeight = false;
             cbeLimitAmount.EditValueChanged += cbeLimitAmount_EditValueChanged;
             this.Controls.Add(cbeLimitAmount);
             seAsk = new SpinEdit();
-            ((RepositoryItemSpinEdit)seAsk.Properties).AutoHeight = false;
+            seAsk.Properties.AutoHeight = false;
             seBid = new SpinEdit();
-            ((RepositoryItemSpinEdit)seBid.Properties).AutoHeight = false;
+            seBid.Properties.AutoHeight = false;
             this.Controls.Add(seAsk);
             this.Controls.Add(seBid);
         }
@@ -277,7 +276,6 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         private void paint(System.Windows.Forms.PaintEventArgs e)
         {
             System.Drawing.Graphics gs = e.Graphics;
-            var oldsm = gs.SmoothingMode;
             gs.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             gs.FillRectangle(new SolidBrush(Color.Transparent), new RectangleF(new PointF(0, 0), new SizeF(Width, Height)));
 
@@ -340,7 +338,6 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
                 dltc = Color.Green;
                 dltindc = down;
             }
-            SizeF dlts = gs.MeasureString(upindc, CStyle.iFont);
             gs.DrawString(upindc, CStyle.iFont, new SolidBrush(upc), new PointF(2, ba.Height - 8));
             gs.DrawString(dltindc, CStyle.iFont, new SolidBrush(dltc), new PointF(Width - 2 - 30, ba.Height - 8));
 
