@@ -126,7 +126,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                     {
                         // The saved switch is read before any panel is built, so every new panel
                         // starts in the persisted state through setAllowDeal.
-                        getDataMemery();
+                        getDataMemory();
                         // Old panels are dropped from both the layout and CRatePanels, so Allow
                         // and Stop reach only the panels on screen.
                         flowLayoutPanel1.Clear2();
@@ -185,7 +185,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
             // The flag is set before saving so the new value is what gets stored. It is kept in
             // allowDeal so that panels rebuilt later also start stopped.
             allowDeal = false;
-            setDataMemery();
+            setDataMemory();
             foreach (var item in CRatePanels)
                 item.setAllowDeal(false);
         }
@@ -202,7 +202,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
             // The order matches btnStop_Click: set the flag, save it, then apply it to the current
             // panels.
             allowDeal = true;
-            setDataMemery();
+            setDataMemory();
             foreach (var item in CRatePanels)
                 item.setAllowDeal(true);
         }
@@ -231,11 +231,11 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
         /// <summary>
         /// 读取保存的交易状态
         /// </summary>
-        private void getDataMemery()
+        private void getDataMemory()
         {
             if (this.InvokeRequired)
             {
-                Simple s = new Simple(getDataMemery);
+                Simple s = new Simple(getDataMemory);
                 this.Invoke(s, null);
             }
             else
@@ -258,11 +258,11 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                 }
             }
         }
-        private void setDataMemery()
+        private void setDataMemory()
         {
             if (this.InvokeRequired)
             {
-                Simple s = new Simple(setDataMemery);
+                Simple s = new Simple(setDataMemory);
                 this.Invoke(s, null);
             }
             else
@@ -272,7 +272,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                     if (IDataMemory != null)
                     {
                         // The value is stored as "True" or "False" from bool.ToString(), which
-                        // TryParse in getDataMemery reads back.
+                        // TryParse in getDataMemory reads back.
                         IDataMemory.SetData(ALLOW_DEAL, allowDeal.ToString(), "", LocalEnv.UserInfo.UserName);
 
                     }

@@ -42,31 +42,31 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
             {
                 foreach (var item in pair)
                     list.Add(item.Shortname);
-                setComboxData(lbSymbol, list); 
+                setListBoxData(lbSymbol, list); 
                 lbSymbol.SelectedIndex = 0;
             }
-            // The same list instance is reused for tenors, which works because setComboxData
+            // The same list instance is reused for tenors, which works because setListBoxData
             // copies the strings into the control.
             list.Clear();
             if (term != null && term.Count > 0)
             {
                 foreach (var item in term)
                     list.Add(item.Shortname);
-                setComboxData(lbTern, list);
+                setListBoxData(lbTern, list);
                 lbTern.SelectedIndex = 0;
             }
         }
 
-        private void setComboxData(ListBoxControl cbe, List<string> data)
+        private void setListBoxData(ListBoxControl lb, List<string> data)
         {
             if (this.InvokeRequired)
-                this.Invoke(new Action<ListBoxControl, List<string>>(setComboxData), cbe, data);
+                this.Invoke(new Action<ListBoxControl, List<string>>(setListBoxData), lb, data);
             else
             {
-                cbe.Items.Clear();
+                lb.Items.Clear();
                 foreach (string s in data)
                 {
-                    cbe.Items.Add(s);
+                    lb.Items.Add(s);
                 }
             }
         }

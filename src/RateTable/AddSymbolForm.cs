@@ -104,13 +104,13 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
                    List<Symbol> symbols = new List<Symbol>();
                    foreach (var item in list)
                    {
-                       foreach (var i in IYGTerm.GetTerms())
+                       foreach (var term in IYGTerm.GetTerms())
                        {
                            symbols.Add(new Brivalin.YG.Common.Model.Symbol
                            {
                                Shortname = item.Symbol,
                                Order = item.Theorder,
-                               Tenor = i.Shortname,
+                               Tenor = term.Shortname,
                                IsBrwaConfig = true
                            });
                        }

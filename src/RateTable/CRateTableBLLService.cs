@@ -85,7 +85,7 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
         /// All rows for the account are replaced as one batch. A failed check or exception is logged
         /// and thrown on to the caller.
         /// </summary>
-        public void updateBatchRateTable(string account, List<YgRatetableCcySet> rateTale)
+        public void updateBatchRateTable(string account, List<YgRatetableCcySet> rateTable)
         {
             try
             {
@@ -93,8 +93,8 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
                 condition.TableName = "YgRatetableCcySet";
                 condition.AndCondition(new ConditionInfo("Account", account));
                 //调用DB的服务端，直接往DB里面，修改
-                GalvefenMsg<List<YgRatetableCcySet>> atsMsg = IYgRatetableCcySetDALServer.UpdateBatch(rateTale, condition);
-                if (WebServicesHelper.CheckResult(atsMsg.Header, true))
+                GalvefenMsg<List<YgRatetableCcySet>> msg = IYgRatetableCcySetDALServer.UpdateBatch(rateTable, condition);
+                if (WebServicesHelper.CheckResult(msg.Header, true))
                 {
 
                 }

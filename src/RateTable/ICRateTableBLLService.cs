@@ -15,6 +15,6 @@ namespace Brivalin.YG.Plugin.Crossing.RateTable
 
         List<YgSymbolRt> getSymbolRt();
 
-        void updateBatchRateTable(string account, List<YgRatetableCcySet> rateTale);
+        void updateBatchRateTable(string account, List<YgRatetableCcySet> rateTable);
     }
 }

@@ -41,7 +41,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         string empty = "";
         string up = "▲";
         string down = "▼";
-        System.Drawing.RectangleF mouseLoalPos;
+        System.Drawing.RectangleF hoverRe;
         private bool allowDeal = true;
         private string dealCcy = "";
         private System.ComponentModel.IContainer components = null;
@@ -71,7 +71,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         public event Action<string, CRateEntityEx> CRatePriceClick;
         private void CRate_MouseLeave(object sender, EventArgs e)
         {
-            mouseLoalPos = new System.Drawing.RectangleF();
+            hoverRe = new System.Drawing.RectangleF();
             Invalidate();
         }
         private void CRate_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -87,9 +87,9 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
             if (btnDealCcy.Contains(mousePos)) re = btnDealCcy;
             if (limitBidRe.Contains(mousePos)) re = limitBidRe;
             if (limitAskRe.Contains(mousePos)) re = limitAskRe;
-            if (mouseLoalPos != re)
+            if (hoverRe != re)
             {
-                mouseLoalPos = re;
+                hoverRe = re;
                 Invalidate();
             }
         }
@@ -347,7 +347,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
             // size of the term box, placed 30 to the left of it, and it is hit-tested in the mouse
             // handlers.
             btnDealCcy.Location = new PointF(cbeTerm.Location.X - 30, ba.Height + 1);
-            if (mouseLoalPos == btnDealCcy) gs.FillRectangle(new SolidBrush(Color.Silver), btnDealCcy);
+            if (hoverRe == btnDealCcy) gs.FillRectangle(new SolidBrush(Color.Silver), btnDealCcy);
             else
                 gs.FillRectangle(new SolidBrush(Color.Transparent), btnDealCcy);
             var dcss = gs.MeasureString(dealCcy, CStyle.symbolFont);
@@ -370,14 +370,14 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
             bidRe.Location = new PointF(askRe.Width + 1, bb.Height + ba.Height);
             if (allowDeal)
             {
-                if (mouseLoalPos == askRe) gs.FillRectangle(new SolidBrush(Color.Silver), askRe);
+                if (hoverRe == askRe) gs.FillRectangle(new SolidBrush(Color.Silver), askRe);
                 else 
                     gs.FillRectangle(new SolidBrush(CStyle.btForeColor), askRe);
             }
             else gs.FillRectangle(new SolidBrush(Color.Gray), askRe);
             if (allowDeal)
             {
-                if (mouseLoalPos == bidRe) gs.FillRectangle(new SolidBrush(Color.Silver), bidRe);
+                if (hoverRe == bidRe) gs.FillRectangle(new SolidBrush(Color.Silver), bidRe);
                 else 
                     gs.FillRectangle(new SolidBrush(CStyle.btForeColor), bidRe);
             }
@@ -392,14 +392,14 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
             limitBidRe.Location = new PointF(Width - 2 - limitBidRe.Width, bb.Height + ba.Height + askRe.Height);
             if (allowDeal)
             {
-                if (mouseLoalPos == limitBidRe) gs.FillRectangle(new SolidBrush(Color.Silver), limitBidRe);
+                if (hoverRe == limitBidRe) gs.FillRectangle(new SolidBrush(Color.Silver), limitBidRe);
                 else 
                     gs.FillRectangle(new SolidBrush(Color.OrangeRed), limitBidRe);
             }
             else gs.FillRectangle(new SolidBrush(Color.Gray), limitBidRe);
             if (allowDeal)
             {
-                if (mouseLoalPos == limitAskRe) gs.FillRectangle(new SolidBrush(Color.Silver), limitAskRe);
+                if (hoverRe == limitAskRe) gs.FillRectangle(new SolidBrush(Color.Silver), limitAskRe);
                 else 
                     gs.FillRectangle(new SolidBrush(Color.OrangeRed), limitAskRe);
             }

@@ -71,7 +71,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         private void CRatePanel_Load(object sender, EventArgs e)
         {
             // The remembered inputs are restored before the price subscription starts.
-            getDataMemery();
+            getDataMemory();
             cRate1.setLimitAmount(MemoryLimitAmount);
             cRate1.setAmount(MemoryAmount);
             cRate1.setTern(MemoryTerm);
@@ -92,29 +92,29 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
         private void cRate1_SendLimitAmount(string obj)
         {
             var key = string.Format("{0}{1}", this.Tag as string, LIMIT_AMOUNT);
-            setDataMemery(key, obj);
+            setDataMemory(key, obj);
         }
 
         private void cRate1_SendAmount(string obj)
         {
             var key = string.Format("{0}{1}", this.Tag as string, AMOUNT);
-            setDataMemery(key, obj);
+            setDataMemory(key, obj);
         }
 
         private void cRate1_SendTerm(string obj)
         {
             var key = string.Format("{0}{1}", this.Tag as string, TERM);
-            setDataMemery(key, obj);
+            setDataMemory(key, obj);
         }
 
         public Brivalin.Common.DataMemory.IDataMemory IDataMemory { get; set; }
 
-        private void getDataMemery()
+        private void getDataMemory()
         {
             // Re-runs on the UI thread. Invoke blocks the caller until that run finishes.
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action(() => { getDataMemery(); }));
+                this.Invoke(new Action(() => { getDataMemory(); }));
                 return;
             }
             try
@@ -139,11 +139,11 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.ComControl
             }
         }
 
-        private void setDataMemery(string key, string val)
+        private void setDataMemory(string key, string val)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action<string, string>((e1, e2) => { setDataMemery(e1, e2); }), key, val);
+                this.Invoke(new Action<string, string>((e1, e2) => { setDataMemory(e1, e2); }), key, val);
                 return;
             }
             try
