@@ -18,8 +18,8 @@ namespace Brivalin.YG.Plugin.Crossing
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Runs the rate table form standalone; visual styles and text rendering must be set
-            // before the first window is created.
+            // Runs the rate panel demo form standalone; visual styles and text rendering must be
+            // set before the first window is created.
             Application.Run(new Form1());
         }
     }

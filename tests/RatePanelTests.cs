@@ -146,13 +146,13 @@ namespace Tests
                     click("btnRight");
                 }
             Assert.Equal(settings.MaxTern, selected.Items.Count);
-            Assert.Equal(8, selected.Items.Cast<string>().Distinct().Count());
+            Assert.Equal(settings.MaxTern, selected.Items.Cast<string>().Distinct().Count());
 
             string[] before = selected.Items.Cast<string>().ToArray();
             selected.SelectedIndex = 0;
             click("btnUp");
             click("btnTop");
-            selected.SelectedIndex = 7;
+            selected.SelectedIndex = settings.MaxTern - 1;
             click("btnDown");
             selected.SelectedIndex = -1;
             click("btnDown");
@@ -163,7 +163,7 @@ namespace Tests
             click("btnDown");
             Assert.Equal(before[1], selected.Items[2]);
             click("btnBottom");
-            Assert.Equal(before[1], selected.Items[7]);
+            Assert.Equal(before[1], selected.Items[settings.MaxTern - 1]);
             click("btnLeft");
             Assert.DoesNotContain(before[1], selected.Items.Cast<string>());
             click("btnDoubleLeft");

@@ -98,7 +98,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
                 // containing "-" would shift the parts, and an entry with no tenor leaves st[1]
                 // out of range.
                 string[] st = s.Split(new string[1] { "-" }, StringSplitOptions.RemoveEmptyEntries);
-                model.Account = LocalEnv.UserInfo.UserName; ;
+                model.Account = LocalEnv.UserInfo.UserName;
                 model.Symbol = st[0];
                 model.Tenor= st[1];
                 // Theorder is the zero-based position in lbSelect, so the list order set with the
@@ -250,7 +250,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel
             {
                 lbSelect.Items.RemoveAt(index);
                 lbSelect.Items.Add(symbol);
-                lbSelect.SelectedIndex = lbSelect.Items.Count - 1; ;
+                lbSelect.SelectedIndex = lbSelect.Items.Count - 1;
             }
         }
     }

@@ -17,7 +17,7 @@ namespace Brivalin.YG.Plugin.Crossing.RatePanel.Model
             // so different splits of the same text produce the same key.
             RateEntityEx.Key = $"{symbol.Account}{symbol.TradingStyle}{symbol.Shortname}{symbol.Tenor}";
             // "HH" is the 24-hour clock.
-            RateEntityEx.Time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"); ;
+            RateEntityEx.Time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
             RateEntityEx.SymbolCode = symbol.Shortname;
             RateEntityEx.Tern = symbol.Tenor;
             RateEntityEx.Ask = 1.3272M;
